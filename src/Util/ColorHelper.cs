@@ -90,9 +90,10 @@ namespace LanteFen.WinformComponents.Util
             double max = _brightness * 255;
             double min = max * (1 - _saturation);
             double sector = _hue / 60;
+            double fraction = sector - Math.Floor(sector);
             int i = (int)Math.Floor(sector) % 6;
-            double rising = min + (max - min) * (sector - Math.Floor(sector));
-            double falling = max - (max - min) * (sector - Math.Floor(sector));
+            double rising = min + (max - min) * fraction;
+            double falling = max - (max - min) * fraction;
             double r, g, b;
             switch (i)
             {
