@@ -177,7 +177,7 @@ namespace LanteFen.WinformComponents
         /// </summary>
         [Description("图片相对边距")]
         [Category("Y属性")]
-        [DefaultValue(ImageDirection.Left)]
+        [DefaultValue(10)]
         public int ImageDistance
         {
             get { return _imageDistance; }
@@ -412,9 +412,13 @@ namespace LanteFen.WinformComponents
             // the painted border, so the border is not cut off by the region.
             Rectangle rec = new Rectangle(new Point(-1, -1), new Size(this.Width + _radius, this.Height + _radius));
             Size size = this.Size;
+            Region oldRegion = this.Region;
             GraphicsPath graphicsPath = new GraphicsPath();
             SetArc(rec, graphicsPath);
             this.Region = new Region(graphicsPath);
+            graphicsPath.Dispose();
+            if (oldRegion != null)
+                oldRegion.Dispose();
             base.OnSizeChanged(e);
         }
         /// <summary>
@@ -476,6 +480,7 @@ namespace LanteFen.WinformComponents
             DrawImage(g);
             DrawString(g);
             DrawArrow(g);
+            graphicsPath.Dispose();
         }
         /// <summary>
         /// 鼠标移出事件
@@ -520,8 +525,9 @@ namespace LanteFen.WinformComponents
             _mouseEnter = true;
             ContextMenuStrip temp;
             // A release in the strip _splitDistance wide at the right (image Left) or the bottom
-            // (image Top) opens ContextMenuStrip at the pointer. It skips base.OnMouseUp, so no
-            // Click is raised and KeepPress is not applied.
+            // (image Top) opens ContextMenuStrip at the pointer, or for a right arrow at MenuLocation
+            // when its Y is set. It skips base.OnMouseUp, so no Click is raised and KeepPress is
+            // not applied.
             if (_imageDirection == ImageDirection.Left && _tempX > this.Width - _splitDistance && _showSplit)
             {
                 if (_arrowDirection == ArrowDirection.PointToDown)
@@ -542,7 +548,7 @@ namespace LanteFen.WinformComponents
                         if (_menuLocation.Y == 0)
                             this.ContextMenuStrip.Show(this, mevent.X, mevent.Y);
                         else
-                            this.ContextMenuStrip.Show(this, mevent.X, mevent.Y);
+                            this.ContextMenuStrip.Show(this, _menuLocation);
                     }
                 }
             }
@@ -561,8 +567,7 @@ namespace LanteFen.WinformComponents
                 base.OnMouseUp(mevent);
                 // KeepPress acts like a radio group: this button stays pressed and every other
                 // ButtonEx with the same parent is released and faded back. Siblings are matched
-                // by exact type and by Name, so two buttons that share a Name will not release
-                // each other.
+                // by exact type.
                 if (_keepPress)
                 {
                     _isPressed = true;
@@ -572,7 +577,7 @@ namespace LanteFen.WinformComponents
                         // swallowed by the catch below.
                         foreach (Control con in this.Parent.Controls)
                         {
-                            if (typeof(ButtonEx) == con.GetType() && con.Name != this.Name)
+                            if (typeof(ButtonEx) == con.GetType() && con != this)
                             {
                                 (con as ButtonEx)._isPressed = false;
                                 (con as ButtonEx).LeaveRefresh();
@@ -649,6 +654,8 @@ namespace LanteFen.WinformComponents
                 int height = (int)g.MeasureString(Text, this.Font).Height;
 
                 Font titleFont = new Font(this.Font, FontStyle.Bold);
+                SolidBrush titleBrush = new SolidBrush(titleColor);
+                SolidBrush foreBrush = new SolidBrush(foreColor);
                 int titleOffset = 0;
                 if (!string.IsNullOrEmpty(_buttonTitle))
                     titleOffset = height / 2;
@@ -658,21 +665,25 @@ namespace LanteFen.WinformComponents
                 {
                     case ImageDirection.Left:
                         if (!string.IsNullOrEmpty(_buttonTitle))
-                            g.DrawString(_buttonTitle, titleFont, new SolidBrush(titleColor), new PointF(_offsetX + _imgWidth + 4, Font.Size / 2));
-                        DrawText( g , Text, foreColor, this.Font, new SolidBrush(foreColor), new PointF(_offsetX + _imgWidth + 4, Height / 2 - Font.Size + 1));
+                            g.DrawString(_buttonTitle, titleFont, titleBrush, new PointF(_offsetX + _imgWidth + 4, Font.Size / 2));
+                        DrawText( g , Text, foreColor, this.Font, foreBrush, new PointF(_offsetX + _imgWidth + 4, Height / 2 - Font.Size + 1));
                         break;
                     case ImageDirection.Right:
                         if (!string.IsNullOrEmpty(_buttonTitle))
-                            g.DrawString(_buttonTitle, titleFont, new SolidBrush(titleColor), new PointF(_offsetX, Height / 2 - Font.Size + 1- titleOffset));
-                        DrawText(g, Text, foreColor, this.Font, new SolidBrush(foreColor), new PointF(_offsetX + _imgWidth + 4, Height / 2 - Font.Size + 1));
+                            g.DrawString(_buttonTitle, titleFont, titleBrush, new PointF(_offsetX, Height / 2 - Font.Size + 1- titleOffset));
+                        DrawText(g, Text, foreColor, this.Font, foreBrush, new PointF(_offsetX + _imgWidth + 4, Height / 2 - Font.Size + 1));
                         break;
                     case ImageDirection.Top:
-                        DrawText(g, Text, foreColor, this.Font, new SolidBrush(foreColor), new PointF(_offsetX + _imgWidth + 4, Height / 2 - Font.Size + 1));
+                        DrawText(g, Text, foreColor, this.Font, foreBrush, new PointF(_offsetX + _imgWidth + 4, Height / 2 - Font.Size + 1));
                         break;
                     case ImageDirection.Bottom:
-                        DrawText(g, Text, foreColor, this.Font, new SolidBrush(foreColor), new PointF(_offsetX + _imgWidth + 4, Height / 2 - Font.Size + 1));
+                        DrawText(g, Text, foreColor, this.Font, foreBrush, new PointF(_offsetX + _imgWidth + 4, Height / 2 - Font.Size + 1));
                         break;
                 }
+                titleFont.Dispose();
+                underlineFont.Dispose();
+                titleBrush.Dispose();
+                foreBrush.Dispose();
             }
         }
 
@@ -704,33 +715,33 @@ namespace LanteFen.WinformComponents
             foreach (string s in strText)
             {
                 if(!this.UseMnemonic)
-                    g.DrawString(s, this.Font, new SolidBrush(foreColor), new PointF(left, top) , StringFormat.GenericTypographic);
+                    g.DrawString(s, this.Font, brush, new PointF(left, top) , StringFormat.GenericTypographic);
                 else
                 {
                     float tempWidth = left;
                     foreach (char c in s)
                     {
                         if (this.UseMnemonic)
-                            g.DrawString(Convert.ToString(c), text.Contains("&" + c) ? underlineFont : this.Font, new SolidBrush(foreColor), new PointF(tempWidth, top));
+                            g.DrawString(Convert.ToString(c), text.Contains("&" + c) ? underlineFont : this.Font, brush, new PointF(tempWidth, top));
                         else
-                            g.DrawString(Convert.ToString(c), this.Font, new SolidBrush(foreColor), new PointF(tempWidth, top));
+                            g.DrawString(Convert.ToString(c), this.Font, brush, new PointF(tempWidth, top));
                         tempWidth += g.MeasureString(Convert.ToString(c), this.Font).Width;
                     }
                        
                 }
                 top += Font.Size +3;
             }
+            underlineFont.Dispose();
         }
 
         /// <summary>
-        /// Picks the arrow colour against the last fade step: a near-black arrow when that step is
-        /// bright and a light one otherwise. _cR, _cG and _cB are per-tick step sizes, so this
-        /// brightness is small and varies with the fade state.
+        /// Picks the arrow colour against the working face colour: a near-black arrow when the face
+        /// is bright and a light one otherwise.
         /// </summary>
         private void DrawArrow(Graphics g)
         {
             int i = 1;
-            ColorHelper bcolor = new ColorHelper(Color.FromArgb(_cR, _cG, _cB));
+            ColorHelper bcolor = new ColorHelper(Color.FromArgb(_tempR, _tempG, _tempB));
             ColorHelper fcolor = new ColorHelper(this.ForeColor);
             if (bcolor.GetBrightness() > 50)
             {
@@ -837,6 +848,7 @@ namespace LanteFen.WinformComponents
 
                 g.FillPath(linearGradientBack, graphicsPath);
 
+                graphicsPath.Dispose();
                 backRec = new Rectangle(new Point(0, 0), new Size(this.Width, this.Height / 3));
                 graphicsPath = new GraphicsPath();
                 // SetArc reads _radius directly, so the radius is lowered by one for the top
@@ -850,6 +862,7 @@ namespace LanteFen.WinformComponents
                 if (_tempA > 80)
                     g.FillPath(new SolidBrush(Color.FromArgb(60, 255, 255, 255)), graphicsPath);
                 _radius = tempRadius;
+                graphicsPath.Dispose();
 
                 //绘制分割线
                 if (_showSplit && _mouseEnter)
@@ -900,6 +913,7 @@ namespace LanteFen.WinformComponents
                         }
                     }
                 }
+                graphicsPath.Dispose();
                 backRec = new Rectangle(new Point(0, 0), new Size(this.Width - 1, this.Height - 1));
                 graphicsPath = new GraphicsPath();
                 SetArc(backRec, graphicsPath);
@@ -1114,10 +1128,9 @@ namespace LanteFen.WinformComponents
                         _tempB -= _cB;
                     else if (MouseEnterColor.B > this._tempB)
                         _tempB += _cB;
-                    // The comparison is against an opaque colour built from three channels, so it
-                    // matches only when MouseEnterColor is fully opaque. Otherwise the timer keeps
-                    // ticking and repainting while the pointer is over the button.
-                    if (MouseEnterColor == Color.FromArgb(this._tempR, this._tempG, this._tempB))
+                    // Alpha is not faded here, so only the three colour channels are compared, by
+                    // value, which also lets a named or translucent MouseEnterColor stop the timer.
+                    if (Color.FromArgb(255, MouseEnterColor).ToArgb() == Color.FromArgb(this._tempR, this._tempG, this._tempB).ToArgb())
                         _speciallyTimer.Stop();
                     else
                         this.Refresh();
@@ -1161,7 +1174,7 @@ namespace LanteFen.WinformComponents
                     else if (InitialColor.A > this._tempA)
                         _tempA += _cA;
 
-                    if (InitialColor == Color.FromArgb(this._tempA, this._tempR, this._tempG, this._tempB))
+                    if (InitialColor.ToArgb() == Color.FromArgb(this._tempA, this._tempR, this._tempG, this._tempB).ToArgb())
                         _speciallyTimer.Stop();
                     else
                         this.Refresh();

@@ -69,6 +69,12 @@ namespace LanteFen.WinformComponents.Tests
                 Ui.Call(button, "OnMouseLeave", EventArgs.Empty);
                 Ui.Fade(button);
                 Ui.Near(button.InitialColor, Face(button));
+                // A named InitialColor such as Transparent: the leave fade still reaches it and stops.
+                button.InitialColor = Color.Transparent;
+                Ui.Enter(button, 10, 10);
+                Ui.Fade(button);
+                Ui.Call(button, "OnMouseLeave", EventArgs.Empty);
+                Assert.True(Ui.Fade(button) < 300, "the leave fade stops");
             }
         }
 
@@ -172,8 +178,8 @@ namespace LanteFen.WinformComponents.Tests
             ButtonEx button = new ButtonEx { Size = new Size(120, 40), ShowSplit = true, SplitDistance = 30, ArrowDirection = ArrowDirection.PointToDown };
             using (Ui.Show(button))
             {
-                // At rest the arrow is light: ForeColor's hue at brightness 99, saturation 20.
-                Ui.Near(Color.FromArgb(252, 202, 202), Ui.Paint(button).GetPixel(105, 20), 8);
+                // On the light face at rest the arrow is dark: ForeColor's hue at brightness 1, saturation 80.
+                Ui.Near(Color.FromArgb(3, 1, 1), Ui.Paint(button).GetPixel(105, 20), 8);
                 Ui.Enter(button, 20, 20);
                 Ui.Fade(button);
                 Bitmap face = Ui.Paint(button);
