@@ -462,9 +462,13 @@ namespace LanteFen.WinformComponents
             this._borderColor = _initialBorderColor;
             Rectangle rec = new Rectangle(new Point(-1, -1), new Size(this.Width + _radius, this.Height + _radius));
             Size size = this.Size;
+            Region oldRegion = this.Region;
             GraphicsPath graphicsPath = new GraphicsPath();
             SetArc(rec, graphicsPath);
             this.Region = new Region(graphicsPath);
+            graphicsPath.Dispose();
+            if (oldRegion != null)
+                oldRegion.Dispose();
         }
 
         protected override void OnPaint(PaintEventArgs pevent)
