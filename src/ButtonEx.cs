@@ -411,7 +411,6 @@ namespace LanteFen.WinformComponents
             // SetArc measures from Width and Height, this puts the rounded corners just outside
             // the painted border, so the border is not cut off by the region.
             Rectangle rec = new Rectangle(new Point(-1, -1), new Size(this.Width + _radius, this.Height + _radius));
-            Size size = this.Size;
             Region oldRegion = this.Region;
             GraphicsPath graphicsPath = new GraphicsPath();
             SetArc(rec, graphicsPath);
@@ -461,7 +460,6 @@ namespace LanteFen.WinformComponents
             _tempB = _initialColor.B;
             this._borderColor = _initialBorderColor;
             Rectangle rec = new Rectangle(new Point(-1, -1), new Size(this.Width + _radius, this.Height + _radius));
-            Size size = this.Size;
             Region oldRegion = this.Region;
             GraphicsPath graphicsPath = new GraphicsPath();
             SetArc(rec, graphicsPath);
@@ -476,7 +474,6 @@ namespace LanteFen.WinformComponents
             Graphics g = pevent.Graphics;
             g.SmoothingMode = SmoothingMode.HighQuality;
             g.InterpolationMode = InterpolationMode.High;
-            Rectangle rec = new Rectangle(new Point(-1, -1), new Size(this.Width + _radius, this.Height + _radius));
             GraphicsPath graphicsPath = new GraphicsPath();
             Rectangle backRec = new Rectangle(new Point(0, 0), new Size(this.Width - 1, this.Height - 1));
             SetArc(backRec, graphicsPath);
@@ -527,7 +524,6 @@ namespace LanteFen.WinformComponents
             _currentMode = CurrentMode.MouseEnter;
             _initializeUI = true;
             _mouseEnter = true;
-            ContextMenuStrip temp;
             // A release in the strip _splitDistance wide at the right (image Left) or the bottom
             // (image Top) opens ContextMenuStrip at the pointer, or for a right arrow at MenuLocation
             // when its Y is set. It skips base.OnMouseUp, so no Click is raised and KeepPress is
@@ -547,7 +543,6 @@ namespace LanteFen.WinformComponents
                 {
                     if (this.ContextMenuStrip != null)
                     {
-                        temp = this.ContextMenuStrip;
                         this.ContextMenuStrip.Opacity = 1;
                         if (_menuLocation.Y == 0)
                             this.ContextMenuStrip.Show(this, mevent.X, mevent.Y);
@@ -654,7 +649,6 @@ namespace LanteFen.WinformComponents
             Color foreColor = this.Enabled ? this.ForeColor : Color.Gray;
             if(!string.IsNullOrEmpty(Text))
             {
-                int width = (int)g.MeasureString(Text, this.Font).Width;
                 int height = (int)g.MeasureString(Text, this.Font).Height;
 
                 Font titleFont = new Font(this.Font, FontStyle.Bold);
@@ -827,9 +821,6 @@ namespace LanteFen.WinformComponents
         /// </summary>
         private void DrawBackground(Graphics g , GraphicsPath graphicsPath)
         {
-            int h = this.Height / 3;
-            int h1 = this.Height;
-            int mtop = (h1 - h) / 2;
             if (_initializeUI == true)
             {
                 LinearGradientBrush linearGradientBack;
@@ -993,8 +984,6 @@ namespace LanteFen.WinformComponents
             var splitX = this.Width - _splitDistance;
             var splitY = this.Height - _splitDistance;
 
-            var x = 0;
-            var y = 0;
             SolidBrush brush = new SolidBrush(cl);
             if (_imageDirection == ImageDirection.Left)
             {
@@ -1010,7 +999,7 @@ namespace LanteFen.WinformComponents
                 }
                 else if (_mouseEnter)
                 {
-                    Rectangle mainRec = new Rectangle(new Point(x + 1, 1), new Size(Width - _splitDistance - 1, this.Height - 1));
+                    Rectangle mainRec = new Rectangle(new Point(1, 1), new Size(Width - _splitDistance - 1, this.Height - 1));
                     GraphicsPath graphicsPath = new GraphicsPath();
                     var tempRadius = _radius;
                     _radius = 4;
@@ -1033,7 +1022,7 @@ namespace LanteFen.WinformComponents
                 }
                 else if (_mouseEnter)
                 {
-                    Rectangle mainRec = new Rectangle(new Point(1, y + 1), new Size(this.Width - 1, this.Height - _splitDistance - 1));
+                    Rectangle mainRec = new Rectangle(new Point(1, 1), new Size(this.Width - 1, this.Height - _splitDistance - 1));
                     GraphicsPath graphicsPath = new GraphicsPath();
                     var tempRadius = _radius;
                     _radius = 4;
