@@ -51,10 +51,10 @@ namespace LanteFen.WinformComponents
         private int _tempR;
         private int _tempG;
         private int _tempB;
-        private int _cR = 1;
-        private int _cG = 1;
-        private int _cB = 1;
-        private int _cA = 1;
+        private int _stepR = 1;
+        private int _stepG = 1;
+        private int _stepB = 1;
+        private int _stepA = 1;
 
         public ButtonEx()
         {
@@ -1098,29 +1098,29 @@ namespace LanteFen.WinformComponents
             {
                 case CurrentMode.MouseEnter:
                     if (Math.Abs(this.MouseEnterColor.R - this._tempR) > _speciallySpeed)
-                        _cR = _speciallySpeed;
+                        _stepR = _speciallySpeed;
                     else
-                        _cR = 1;
+                        _stepR = 1;
                     if (Math.Abs(this.MouseEnterColor.G - this._tempG) > _speciallySpeed)
-                        _cG = _speciallySpeed;
+                        _stepG = _speciallySpeed;
                     else
-                        _cG = 1;
+                        _stepG = 1;
                     if (Math.Abs(this.MouseEnterColor.B - this._tempB) > _speciallySpeed)
-                        _cB = _speciallySpeed;
+                        _stepB = _speciallySpeed;
                     else
-                        _cB = 1;
+                        _stepB = 1;
                     if (MouseEnterColor.R < this._tempR)
-                        _tempR -= _cR;
+                        _tempR -= _stepR;
                     else if (MouseEnterColor.R > this._tempR)
-                        _tempR += _cR;
+                        _tempR += _stepR;
                     if (MouseEnterColor.G < this._tempG)
-                        _tempG -= _cG;
+                        _tempG -= _stepG;
                     else if (MouseEnterColor.G > this._tempG)
-                        _tempG += _cG;
+                        _tempG += _stepG;
                     if (MouseEnterColor.B < this._tempB)
-                        _tempB -= _cB;
+                        _tempB -= _stepB;
                     else if (MouseEnterColor.B > this._tempB)
-                        _tempB += _cB;
+                        _tempB += _stepB;
                     // Alpha is not faded here, so only the three colour channels are compared, by
                     // value, which also lets a named or translucent MouseEnterColor stop the timer.
                     if (Color.FromArgb(255, MouseEnterColor).ToArgb() == Color.FromArgb(this._tempR, this._tempG, this._tempB).ToArgb())
@@ -1134,38 +1134,38 @@ namespace LanteFen.WinformComponents
                     // A channel exactly _speciallySpeed away takes the large step, which lands on
                     // the target. This is the mirror of the strict ">" used in the enter branch.
                     if (Math.Abs(this.InitialColor.R - this._tempR) < _speciallySpeed)
-                        _cR = 1;
+                        _stepR = 1;
                     else
-                        _cR = _speciallySpeed;
+                        _stepR = _speciallySpeed;
                     if (Math.Abs(this.InitialColor.G - this._tempG) < _speciallySpeed)
-                        _cG = 1;
+                        _stepG = 1;
                     else
-                        _cG = _speciallySpeed;
+                        _stepG = _speciallySpeed;
                     if (Math.Abs(this.InitialColor.B - this._tempB) < _speciallySpeed)
-                        _cB = 1;
+                        _stepB = 1;
                     else
-                        _cB = _speciallySpeed;
+                        _stepB = _speciallySpeed;
                     if (Math.Abs(this.InitialColor.A - this._tempA) < _speciallySpeed)
-                        _cA = 1;
+                        _stepA = 1;
                     else
-                        _cA = _speciallySpeed;
+                        _stepA = _speciallySpeed;
                     if (InitialColor.R < this._tempR)
-                        _tempR -= _cR;
+                        _tempR -= _stepR;
                     else if (InitialColor.R > this._tempR)
-                        _tempR += _cR;
+                        _tempR += _stepR;
                     if (InitialColor.G < this._tempG)
-                        _tempG -= _cG;
+                        _tempG -= _stepG;
                     else if (InitialColor.G > this._tempG)
-                        _tempG += _cG;
+                        _tempG += _stepG;
                     if (InitialColor.B < this._tempB)
-                        _tempB -= _cB;
+                        _tempB -= _stepB;
                     else if (InitialColor.B > this._tempB)
-                        _tempB += _cB;
+                        _tempB += _stepB;
 
                     if (InitialColor.A < this._tempA)
-                        _tempA -= _cA;
+                        _tempA -= _stepA;
                     else if (InitialColor.A > this._tempA)
-                        _tempA += _cA;
+                        _tempA += _stepA;
 
                     if (InitialColor.ToArgb() == Color.FromArgb(this._tempA, this._tempR, this._tempG, this._tempB).ToArgb())
                         _speciallyTimer.Stop();
