@@ -658,7 +658,6 @@ namespace LanteFen.WinformComponents
                 if (!string.IsNullOrEmpty(_buttonTitle))
                     titleOffset = height / 2;
 
-                Font underlineFont = new Font(this.Font, FontStyle.Underline);
                 switch (_imageDirection)
                 {
                     case ImageDirection.Left:
@@ -679,7 +678,6 @@ namespace LanteFen.WinformComponents
                         break;
                 }
                 titleFont.Dispose();
-                underlineFont.Dispose();
                 titleBrush.Dispose();
                 foreBrush.Dispose();
             }
